@@ -1,0 +1,9 @@
+using System.Windows;
+
+namespace Trajectory_merge
+{
+    public partial class App : Application
+    {
+    }
+
+}
