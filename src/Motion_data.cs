@@ -54,9 +54,8 @@ namespace Trajectory_merge
         public override string ToString()
         {
             string characterMsg = "";
-            // The two extra fields are written only when both are non-empty, so a record with just
-            // one of them saves as six fields.
-            if (P_lattice_color != "" && P_Character != "")
+            // The two extra fields are written when either is non-empty, so each record saves as it was read.
+            if (P_lattice_color != "" || P_Character != "")
                 characterMsg = $",{P_lattice_color},{P_Character}";
             return $"{P_x},{P_y},{P_z},{P_rgb[0]},{P_rgb[1]},{P_rgb[2]}{characterMsg}";
 

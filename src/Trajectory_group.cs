@@ -36,18 +36,18 @@ namespace Trajectory_merge
                 }
             }
             int trajectoryspeed;
+            int trajectorycount = Trajectories.Count;
             try
             {
                // Each line reads "speed:record|record|...", and the speed is taken from the first
                // line only.
                trajectoryspeed= int.Parse(actiondata[0].Split(':')[0]);
-                if(trajectoryspeed==0 && trajectoryspeed == Trajectory_speed)
+                if(trajectoryspeed==0 || (Trajectory_speed != 0 && trajectoryspeed != Trajectory_speed))
                 {
                     return false;
                 }
                 else
                 {
-                    Trajectory_speed = trajectoryspeed;
                     // Aircraft from this file are appended after the existing ones, so startCount
                     // marks where they begin.
                     int startCount;
@@ -76,13 +76,14 @@ namespace Trajectory_merge
                             Trajectories[i].Tmotion_Datas.Add(new Motion_data(tempstr[i - startCount]));
                         }
                     }
+                    Trajectory_speed = trajectoryspeed;
                 }
 
             }
             catch
             {
-                // A parse failure returns false after the new aircraft may already be appended, so
-                // the set can be left partly merged.
+                // A parse failure removes the aircraft this file appended, so the set stays as it was.
+                Trajectories.RemoveRange(trajectorycount, Trajectories.Count - trajectorycount);
                 return false;
             }
        
@@ -99,7 +100,7 @@ namespace Trajectory_merge
             for(int i=0;i< Trajectories[0].Tmotion_Datas.Count; i++)
             {
                 //每个Trajectory
-                string tempstr = "200:";
+                string tempstr = $"{Trajectory_speed}:";
                 foreach (var Trajectory in Trajectories)
                 {
                     tempstr += Trajectory.Tmotion_Datas[i].ToString() + "|";
