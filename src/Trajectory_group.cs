@@ -36,7 +36,9 @@ namespace Trajectory_merge
                 }
             }
             int trajectoryspeed;
-            int trajectorycount = Trajectories.Count;
+            // Aircraft from this file are appended after the existing ones, so startCount
+            // marks where they begin.
+            int startCount = Trajectories.Count;
             try
             {
                // Each line reads "speed:record|record|...", and the speed is taken from the first
@@ -48,14 +50,6 @@ namespace Trajectory_merge
                 }
                 else
                 {
-                    // Aircraft from this file are appended after the existing ones, so startCount
-                    // marks where they begin.
-                    int startCount;
-                    if (Trajectories.Count != 0)
-                        startCount = Trajectories.Count;
-                    else
-                        startCount = 0;
-            
                     //创建Trajectory 和ID
                     foreach (string item in actiondata[0].Split(':')[1].Split('|'))
                     {
@@ -83,7 +77,7 @@ namespace Trajectory_merge
             catch
             {
                 // A parse failure removes the aircraft this file appended, so the set stays as it was.
-                Trajectories.RemoveRange(trajectorycount, Trajectories.Count - trajectorycount);
+                Trajectories.RemoveRange(startCount, Trajectories.Count - startCount);
                 return false;
             }
        
