@@ -33,10 +33,20 @@ namespace Trajectory_merge
         {
             // Only the first dropped file is merged; any others are ignored.
             string name = ((Array)e.Data.GetData(DataFormats.FileDrop)).GetValue(0).ToString();
-            if(!group.Tgroup_Add(File.ReadAllLines(name)))
+            string[] lines;
+            try
             {
-                // Every failure shows the speed message, including line-count mismatches and parse
-                // errors.
+                lines = File.ReadAllLines(name);
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+                // A folder, or a locked or unreadable file, is refused like any other bad file.
+                lines = null;
+            }
+            if(lines == null || !group.Tgroup_Add(lines))
+            {
+                // Every failure shows the speed message, including unreadable files, line-count
+                // mismatches and parse errors.
                 lab.Content = "速度不匹配请重试";
 
             }
